@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Climate : MonoBehaviour {
+
+	public bool b_day = true;
+}
