@@ -98,7 +98,7 @@ namespace UnityEngine {
 		public static bool GetKey (KeyCode key){ return held.Contains (key); }
 	}
 
-	public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, OSXPlayer, IPhonePlayer, Android }
+	public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, OSXPlayer, IPhonePlayer }
 
 	public class Application {
 		public static event Action quitting;
