@@ -271,6 +271,9 @@ public class ToolsGUI : Gui {
 			teleporter_GO.SetActive(false);
 			wait_GO.SetActive (false);
 			tent_GO.SetActive (false);
+		} else {
+			transporter_GO.SetActive (true);
+			wait_GO.SetActive (true);
 		}
 
 	}
@@ -394,12 +397,18 @@ public class ToolsGUI : Gui {
 	public void updateBattery(){
 		if (MainActivity.getInstance ().bat_value < 80) {
 			battery_lv[2].SetActive (false);
+		} else {
+			battery_lv[2].SetActive (true);
 		}
 		if (MainActivity.getInstance ().bat_value < 40) {
 			battery_lv[1].SetActive (false);
+		} else {
+			battery_lv[1].SetActive (true);
 		}
 		if (MainActivity.getInstance ().bat_value == 0) {
 			battery_lv[0].SetActive (false);
+		} else {
+			battery_lv[0].SetActive (true);
 		}
 		lantern_text.text = Language.Get ("lantern", "Items")+" "+MainActivity.getInstance ().bat_value+"%";
 	}

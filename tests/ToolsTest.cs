@@ -58,6 +58,11 @@ public class ToolsTest : SceneTest {
 		Do ("ToolsGUI show");
 		Assert.Equal (0, Time.timeScale);
 		Assert.All (new[] { tools.transporter_GO, tools.teleporter_GO, tools.wait_GO, tools.tent_GO }, o => Assert.False (o.activeSelf));
+
+		Do ("ToolsGUI hide");
+		Do ("set Character combat_enabled false");
+		Do ("ToolsGUI show");
+		Assert.All (new[] { tools.transporter_GO, tools.wait_GO, tools.tent_GO }, o => Assert.True (o.activeSelf));
 	}
 
 	[Fact]
