@@ -19,8 +19,6 @@ public class Purchaser : MonoBehaviour, IStoreListener
     public static IStoreController m_StoreController;          // The Unity Purchasing system.
     private static IExtensionProvider m_StoreExtensionProvider;
 
-    static System.Action<bool> gg;
-
     // Use this for initialization
     void Start ()
     {
