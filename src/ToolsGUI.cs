@@ -257,7 +257,7 @@ public class ToolsGUI : Gui {
 		//Resize window
 		if (num_tools <= 5) {
 			height = 270;
-			width -= ((5-num_tools))*120;
+			width -= (5-num_tools)*120;
 		}
 		background.sizeDelta = new Vector2 (width, height); 
 
